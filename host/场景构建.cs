@@ -1,0 +1,69 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+// 场景文件的内容:每个场景的物体,以名字对应脚本的字段,只有脚本用到的物体和字段
+public static class 场景构建
+{
+    public static void 注册场景_方法()
+    {
+        SceneManager.场景构建器["数据读取场景"]=数据读取场景_方法;
+        SceneManager.场景构建器["开始场景"]=开始场景_方法;
+        SceneManager.场景构建器["入职场景"]=入职场景_方法;
+        SceneManager.场景构建器["简历场景"]=()=>{};
+        SceneManager.场景构建器["选人场景"]=选人场景_方法;
+    }
+
+    static GameObject 物体_方法(string 名称,GameObject 父物体=null)
+    {
+        GameObject 物体=new GameObject(名称);
+        物体.transform.SetParent(父物体?.transform);
+        return 物体;
+    }
+
+    static Text 文本_方法(string 名称,GameObject 父物体=null)
+    {
+        return 物体_方法(名称,父物体).AddComponent<Text>();
+    }
+
+    // 预制体放在未激活的根物体下,不运行也不显示
+    static GameObject 预制体根_方法()
+    {
+        GameObject 预制体=物体_方法("预制体");
+        预制体.SetActive(false);
+        return 预制体;
+    }
+
+    static void 数据读取场景_方法()
+    {
+        物体_方法("游戏管理器").AddComponent<游戏管理器>();
+        物体_方法("数据读取场景").AddComponent<数据读取场景>();
+    }
+
+    static void 开始场景_方法()
+    {
+        物体_方法("开始场景").AddComponent<开始场景>();
+        GameObject 按钮=物体_方法("一键加群按钮");
+        按钮.AddComponent<Button>();
+        按钮.AddComponent<一键加群按钮>();
+    }
+
+    static void 入职场景_方法()
+    {
+        入职场景 场景=物体_方法("入职场景").AddComponent<入职场景>();
+        场景.uid显示=文本_方法("uid显示");
+        场景.创建成功UI=物体_方法("创建成功UI");
+        文本_方法("提示文本",场景.创建成功UI);
+    }
+
+    static void 选人场景_方法()
+    {
+        选人场景 场景=物体_方法("选人场景").AddComponent<选人场景>();
+        场景.选人模板_父物体=物体_方法("选人模板_父物体");
+        场景.选人模板_父物体.AddComponent<ToggleGroup>();
+        场景.选人模板=物体_方法("选人模板",预制体根_方法());
+        场景.选人模板.AddComponent<Toggle>();
+        文本_方法("玩家信息",场景.选人模板);
+        物体_方法("选中标记",场景.选人模板).SetActive(false);
+    }
+}
