@@ -50,7 +50,7 @@ public static class 宿主
         string[] 词=命令.Split(new[]{' '},StringSplitOptions.RemoveEmptyEntries);
         try
         {
-            switch(词[0])
+            switch(词.FirstOrDefault())
             {
                 case "click":
                     点击_方法(词[1],词.Length>2?int.Parse(词[2]):0);
