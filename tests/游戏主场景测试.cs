@@ -74,19 +74,22 @@ public class 游戏主场景测试 : 宿主测试
     [Fact]
     public void 先送这单_放弃订单_超时扣款()
     {
-        输入_方法("click 抢单按钮功能 0","click 抢单按钮功能 0","click 刷新玩家订单_方法","wait 0.02");
-        游戏数据空间.外卖订单 第一单=玩家订单[0],第二单=玩家订单[1];
+        输入_方法("click 抢单按钮功能 0","click 抢单按钮功能 0","click 抢单按钮功能 0","click 刷新玩家订单_方法","wait 0.02");
+        游戏数据空间.外卖订单 第一单=玩家订单[0],第二单=玩家订单[1],第三单=玩家订单[2];
 
         输入_方法("click 先送这单_按钮 1");
-        Assert.Equal(new[]{第二单,第一单},玩家订单);
+        Assert.Equal(new[]{第二单,第一单,第三单},玩家订单);
         输入_方法("click 放弃订单_按钮 0");
-        Assert.Same(第一单,Assert.Single(玩家订单));
+        Assert.Equal(new[]{第一单,第三单},玩家订单);
+        // 前一行超时的那一帧,后一行仍读自己的订单,骑手不停
+        输入_方法("wait 0.02","click 我要取餐_按钮 1");
         第一单.配送时间=1;
         输入_方法("wait 0.2");
 
-        Assert.Empty(玩家订单);
+        Assert.Same(第三单,Assert.Single(玩家订单));
+        Assert.Equal(1,玩家控制器.单例.玩家状态);
         Assert.Equal(10-第一单.配送奖励,玩家.存款);
         Assert.Equal(1,玩家.超时订单);
-        Assert.Equal(0,行数_方法("配送订单_模板(Clone)"));
+        Assert.Equal(1,行数_方法("配送订单_模板(Clone)"));
     }
 }

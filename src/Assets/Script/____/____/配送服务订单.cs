@@ -36,6 +36,7 @@ public class 配送服务订单 : MonoBehaviour
         序号=this.transform.GetSiblingIndex();
         游戏管理器.单例.玩家订单.Remove(游戏管理器.单例.玩家订单[序号]);
         玩家控制器.单例.玩家状态=0;
+        this.transform.SetParent(null);
         Destroy(this.gameObject);
     }
 
@@ -92,6 +93,8 @@ public class 配送服务订单 : MonoBehaviour
 
                 游戏管理器.单例.玩家.订单数量++;
 
+                this.transform.SetParent(null);
+
                 Destroy(this.gameObject);
 
                 return;
@@ -112,6 +115,8 @@ public class 配送服务订单 : MonoBehaviour
             游戏管理器.单例.玩家订单.Remove(游戏管理器.单例.玩家订单[序号]);
 
             游戏管理器.单例.玩家.超时订单++;
+
+            this.transform.SetParent(null);
 
             Destroy(this.gameObject);
             
