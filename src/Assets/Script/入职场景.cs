@@ -32,7 +32,6 @@ public class 入职场景 : MonoBehaviour
         SceneManager.LoadScene("开始场景");
     }
     
-    #region  新路线
     public void 入职按钮_方法()
     {   
         
@@ -99,8 +98,6 @@ public class 入职场景 : MonoBehaviour
         玩家.等级=0;
         玩家.接单上限=20;
     }
-    
-    #endregion
     
     // Update is called once per frame
     void Update()

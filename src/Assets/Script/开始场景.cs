@@ -3,8 +3,6 @@ using UnityEngine.SceneManagement;
 
 public class 开始场景 : MonoBehaviour
 {
-    
-    #region 新路线
 
     public void 开工按钮_方法()
     {
@@ -29,6 +27,4 @@ public class 开始场景 : MonoBehaviour
 
         Application.Quit();
     }
-    
-    #endregion
 }
