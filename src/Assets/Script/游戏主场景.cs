@@ -76,9 +76,9 @@ public class 游戏主场景 : MonoBehaviour
         {
             yield return new WaitForSeconds(0.01f);
 
-            int 取餐ID = Random.Range(0, 10000);
+            int 取餐ID = Random.Range(0, 游戏地图坐标.Count);
 
-            int 送餐ID = Random.Range(0, 10000);
+            int 送餐ID = Random.Range(0, 游戏地图坐标.Count);
 
             float 配送距离=(游戏地图坐标[取餐ID]-游戏地图坐标[送餐ID]).magnitude*10;
 

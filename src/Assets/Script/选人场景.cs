@@ -18,7 +18,7 @@ public class 选人场景 : MonoBehaviour
     
     private void 生成模板_方法()
     {
-        for(int i=0;i<5;i++)
+        for(int i=0;i<游戏管理器.单例.游戏.玩家.Length;i++)
         {
             if(游戏管理器.单例.游戏.玩家[i].玩家uid!=" ")
             {
